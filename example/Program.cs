@@ -15,11 +15,8 @@ public static class Program
         }
     }
 
-    public static string Show()
-    {
-        var shown = Scene.objects.Where(o => !new[] { "Camera", "UFOSpawner", "DeadZone" }.Contains(o.name));
-        return string.Join("  ", shown.Select(o => $"{o.name} ({o.transform.position.x:0.##}, {o.transform.position.y:0.##})"));
-    }
+    public static string Show() => string.Join("  ", Scene.objects.Where(o => !new[] { "Camera", "UFOSpawner", "DeadZone" }.Contains(o.name))
+        .Select(o => $"{o.name} ({o.transform.position.x:0.##}, {o.transform.position.y:0.##})"));
 
     public static void Build()
     {
@@ -55,7 +52,7 @@ public static class Program
         return body.AddComponent<T>();
     }
 
-    static Transform Gun(Component owner, float y) => new Transform { parent = owner.transform, localPosition = new Vector3(0, y, 0) };
+    static Transform Gun(Component owner, float y) => new() { parent = owner.transform, localPosition = new Vector3(0, y, 0) };
 
     public static GameObject Place(GameObject prefab, float y) => Object.Instantiate(prefab, new Vector3(0, y, 0), new Quaternion());
 }

@@ -10,7 +10,7 @@ public record struct Vector2(float x, float y);
 
 public record struct Vector3(float x, float y, float z)
 {
-    public static Vector3 zero => new Vector3();
+    public static Vector3 zero => new();
     public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
     public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
 }
@@ -48,7 +48,7 @@ public class Object
 {
     public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation)
     {
-        var copy = new GameObject(original.name) { tag = original.tag, transform = new Transform { localPosition = position, rotation = rotation } };
+        var copy = new GameObject(original.name) { tag = original.tag, transform = new() { localPosition = position, rotation = rotation } };
         copy.components = original.components.Select(c => c.Clone(copy)).ToList();
         Scene.objects.Add(copy);
         return copy;

@@ -50,12 +50,13 @@ public class GameTests
     [Fact]
     public void AUfoStepsEachUpdateFrequencyAndStaysOnScreen()
     {
-        Place("UFO", 3).GetComponent<UFO>().HorStep = 100;
-        Scene.Frame(0.9f);
-        Assert.Contains("UFO (0, 3)", Program.Show());
+        var ufo = Place("UFO", 3);
+        ufo.GetComponent<UFO>().HorStep = 100;
         for (int i = 0; i < 20; i++)
         {
-            Scene.Frame(1.01f);
+            var before = ufo.transform.position;
+            Scene.Frame(0.6f);
+            Assert.True(i % 2 == 1 || before == ufo.transform.position);
             Assert.Matches(@"UFO \((0|-?7\.8), -?\d(\.5)?\)", Program.Show());
         }
     }
