@@ -21,12 +21,12 @@ public class Projectile : MonoBehaviour
     void Update()
     {
         // Moves Speed units per second along world y, ignoring the object's rotation.
-        Vector3 vertMove = transform.position;
+        Vector3 newPosition = transform.position;
         if (direction == Direction.UP)
-            vertMove.y += Speed * Time.deltaTime;
+            newPosition.y += Speed * Time.deltaTime;
         else
-            vertMove.y -= Speed * Time.deltaTime;
-        transform.position = vertMove;
+            newPosition.y -= Speed * Time.deltaTime;
+        transform.position = newPosition;
     }
 
     private void OnTriggerEnter2D(Collider2D collision)
